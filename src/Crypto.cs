@@ -521,3 +521,106 @@ namespace BrandingTool
         }
     }
 }
+
+namespace BrandingTool
+{
+    using Microsoft.Win32;
+
+    /// <summary>
+    /// Declarations of the Windows cryptography calls (bcrypt.dll, advapi32.dll) and the 32-bit
+    /// registry view.
+    /// </summary>
+    public static class Crypto
+    {
+        public const int BCRYPT_PAD_OAEP = 4;
+        public const uint PROV_RSA_FULL = 1;
+        public const uint CRYPT_VERIFYCONTEXT = 0xF0000000;
+        public const uint PP_ENUMCONTAINERS = 2;
+        public const uint CRYPT_NEXT = 2;
+
+        public enum RegWow64Options
+        {
+            None = 0,
+            KEY_WOW64_64KEY = 0x0100,
+            KEY_WOW64_32KEY = 0x0200
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct BCRYPT_AUTHENTICATED_CIPHER_MODE_INFO
+        {
+            public int cbSize;
+            public int dwInfoVersion;
+            public IntPtr pbNonce;
+            public int cbNonce;
+            public IntPtr pbAuthData;
+            public int cbAuthData;
+            public IntPtr pbTag;
+            public int cbTag;
+            public IntPtr pbMacContext;
+            public int cbMacContext;
+            public int cbAAD;
+            public long cbData;
+            public int dwFlags;
+        }
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        public struct BCRYPT_OAEP_PADDING_INFO
+        {
+            [MarshalAs(UnmanagedType.LPWStr)]
+            public string pszAlgId;
+            public IntPtr pbLabel;
+            public int cbLabel;
+        }
+
+        [DllImport("bcrypt.dll", CharSet = CharSet.Unicode)]
+        public static extern uint BCryptOpenAlgorithmProvider(out UIntPtr phAlgorithm, string pszAlgId, string pszImplementation, uint dwFlags);
+
+        [DllImport("bcrypt.dll")]
+        public static extern uint BCryptCloseAlgorithmProvider(UIntPtr hAlgorithm, uint dwFlags);
+
+        [DllImport("bcrypt.dll", CharSet = CharSet.Unicode)]
+        public static extern uint BCryptSetProperty(UIntPtr hObject, string pszProperty, byte[] pbInput, int cbInput, int dwFlags);
+
+        [DllImport("bcrypt.dll")]
+        public static extern uint BCryptGenerateSymmetricKey(UIntPtr hAlgorithm, out UIntPtr phKey, UIntPtr pbKeyObject, int cbKeyObject, byte[] pbSecret, int cbSecret, int dwFlags);
+
+        [DllImport("bcrypt.dll", CharSet = CharSet.Unicode)]
+        public static extern uint BCryptImportKeyPair(UIntPtr hAlgorithm, UIntPtr hImportKey, string pszBlobType, out UIntPtr phKey, byte[] pbInput, uint cbInput, uint dwFlags);
+
+        [DllImport("bcrypt.dll")]
+        public static extern uint BCryptEncrypt(UIntPtr hKey, byte[] pbInput, int cbInput, ref BCRYPT_AUTHENTICATED_CIPHER_MODE_INFO pPaddingInfo, byte[] pbIV, int cbIV, byte[] pbOutput, int cbOutput, out int pcbResult, int dwFlags);
+
+        [DllImport("bcrypt.dll")]
+        public static extern uint BCryptEncrypt(UIntPtr hKey, byte[] pbInput, int cbInput, ref BCRYPT_OAEP_PADDING_INFO pPaddingInfo, byte[] pbIV, int cbIV, byte[] pbOutput, int cbOutput, out int pcbResult, int dwFlags);
+
+        [DllImport("bcrypt.dll")]
+        public static extern uint BCryptGenRandom(UIntPtr hAlgorithm, byte[] pbBuffer, int cbBuffer, int dwFlags);
+
+        [DllImport("bcrypt.dll")]
+        public static extern uint BCryptDestroyKey(UIntPtr hKey);
+
+        [DllImport("advapi32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern bool CryptEnumProviders(uint dwIndex, IntPtr pdwReserved, uint dwFlags, ref uint pdwProvType, StringBuilder pszProvName, ref uint pcbProvName);
+
+        [DllImport("advapi32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
+        public static extern bool CryptAcquireContext(ref IntPtr phProv, string pszContainer, string pszProvider, uint dwProvType, uint dwFlags);
+
+        [DllImport("advapi32.dll", SetLastError = true)]
+        public static extern bool CryptGetProvParam(IntPtr hProv, uint dwParam, byte[] pbData, ref uint pdwDataLen, uint dwFlags);
+
+        /// <summary>
+        /// Opens subKeyName under the hive of parentKey in the registry view that options name;
+        /// null when the key does not exist.
+        /// </summary>
+        public static RegistryKey _openSubKey(RegistryKey parentKey, string subKeyName, bool writable, RegWow64Options options)
+        {
+            RegistryHive hive = parentKey.Name == Registry.CurrentUser.Name ? RegistryHive.CurrentUser : RegistryHive.LocalMachine;
+            RegistryView view = options == RegWow64Options.KEY_WOW64_32KEY ? RegistryView.Registry32
+                : options == RegWow64Options.KEY_WOW64_64KEY ? RegistryView.Registry64 : RegistryView.Default;
+            using (RegistryKey baseKey = RegistryKey.OpenBaseKey(hive, view))
+            {
+                return baseKey.OpenSubKey(subKeyName, writable);
+            }
+        }
+    }
+}

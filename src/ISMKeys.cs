@@ -11,6 +11,14 @@ namespace BrandingTool
         AlgSuiteCCM = 1,
     }
 
+    /// <summary>
+    /// The kind of key an entry of the serialized stream holds; its first byte.
+    /// </summary>
+    internal enum smKeyType : byte
+    {
+        smKeyTypeEcc = 1,
+    }
+
     internal interface ISMKeys
     {
         bool AddKey(byte[] X, byte[] Y);

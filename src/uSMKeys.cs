@@ -7,8 +7,6 @@ using System.IO;
 
 namespace BrandingTool
 {
-    public delegate void setMANkeys(string txtMANkeys, string type);
-
     public partial class uSMKeys : UserControl
     {
         string m_txtMANkeys;

@@ -342,4 +342,68 @@ namespace WindowsInstaller
         //PathEdit attribute
         HasBorder     = 0x01000000
     }
+    /// <summary>
+    /// The Windows error codes that the Msi functions return.
+    /// </summary>
+    enum MsiError : uint
+    {
+        NoError = 0,
+        AccessDenied = 5,
+        InvalidHandle = 6,
+        InvalidData = 13,
+        InvalidParameter = 87,
+        OpenFailed = 110,
+        MoreData = 234,
+        NoMoreItems = 259,
+        BadQuerySyntax = 1615,
+        InvalidField = 1616,
+        FunctionFailed = 1627,
+        InvalidTable = 1628
+    }
+
+    /// <summary>
+    /// The msi.dll functions that open a database, run parameterised queries and read or write
+    /// records. A persist mode is passed as an IntPtr holding an MsiDbPersistMode value.
+    /// </summary>
+    static class MsiInterop
+    {
+        [DllImport("msi.dll", CharSet = CharSet.Unicode)]
+        public static extern MsiError MsiOpenDatabase(string szDatabasePath, IntPtr szPersist, out IntPtr phDatabase);
+
+        [DllImport("msi.dll", CharSet = CharSet.Unicode)]
+        public static extern MsiError MsiDatabaseOpenView(IntPtr hDatabase, string szQuery, out IntPtr phView);
+
+        [DllImport("msi.dll")]
+        public static extern MsiError MsiViewExecute(IntPtr hView, IntPtr hRecord);
+
+        [DllImport("msi.dll")]
+        public static extern MsiError MsiViewFetch(IntPtr hView, ref IntPtr hRecord);
+
+        [DllImport("msi.dll")]
+        public static extern MsiError MsiViewClose(IntPtr hView);
+
+        [DllImport("msi.dll")]
+        public static extern MsiError MsiDatabaseCommit(IntPtr hDatabase);
+
+        [DllImport("msi.dll")]
+        public static extern MsiError MsiCloseHandle(IntPtr hAny);
+
+        [DllImport("msi.dll")]
+        public static extern IntPtr MsiCreateRecord(uint cParams);
+
+        [DllImport("msi.dll")]
+        public static extern int MsiRecordGetInteger(IntPtr hRecord, uint iField);
+
+        [DllImport("msi.dll")]
+        public static extern MsiError MsiRecordSetInteger(IntPtr hRecord, uint iField, int iValue);
+
+        [DllImport("msi.dll", CharSet = CharSet.Unicode)]
+        public static extern MsiError MsiRecordGetString(IntPtr hRecord, uint iField, string szValueBuf, ref uint pcchValueBuf);
+
+        [DllImport("msi.dll", CharSet = CharSet.Unicode)]
+        public static extern MsiError MsiRecordSetString(IntPtr hRecord, uint iField, string szValue);
+
+        [DllImport("msi.dll", CharSet = CharSet.Unicode)]
+        public static extern MsiError MsiRecordSetStream(IntPtr hRecord, uint iField, string szFilePath);
+    }
 }
