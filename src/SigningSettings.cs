@@ -154,7 +154,7 @@ namespace BrandingTool
             {
                 if (this.cmbProviders.Items.Count > 0)
                 {
-                    if (string.IsNullOrEmpty(this.cmbProviders.SelectedItem.ToString()))
+                    if (string.IsNullOrEmpty(Convert.ToString(this.cmbProviders.SelectedItem)))
                         return "";
                     return this.cmbProviders.SelectedItem.ToString();
                 }
@@ -178,7 +178,7 @@ namespace BrandingTool
             {
                 if (this.cmbContainers.Items.Count > 0)
                 {
-                    if (string.IsNullOrEmpty(this.cmbContainers.SelectedItem.ToString()))
+                    if (string.IsNullOrEmpty(Convert.ToString(this.cmbContainers.SelectedItem)))
                         return "";
                     return this.cmbContainers.SelectedItem.ToString();
                 }
@@ -559,6 +559,9 @@ namespace BrandingTool
 
         private void cmbProviders_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // Mono also raises this when the selected item is removed, leaving no selection.
+            if (this.cmbProviders.SelectedItem == null)
+                return;
             // The tooltip shows the full provider name, which may be wider than the box.
             this.toolTip1.SetToolTip(this.cmbProviders, this.cmbProviders.SelectedItem.ToString());
             // Containers from the previous provider are removed before the new provider's
@@ -592,6 +595,8 @@ namespace BrandingTool
 
         private void cmbContainers_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (this.cmbContainers.SelectedItem == null)
+                return;
             this.toolTip1.SetToolTip(this.cmbContainers, this.cmbContainers.SelectedItem.ToString());
         }
 

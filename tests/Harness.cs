@@ -114,6 +114,14 @@ namespace BrandingTool.Tests
         /// </summary>
         public static string Run(string file, params string[] args)
         {
+            int exitCode;
+            string output = Run(out exitCode, file, args);
+            Assert.True(exitCode == 0, file + " " + string.Join(" ", args) + ": " + output);
+            return output;
+        }
+
+        public static string Run(out int exitCode, string file, params string[] args)
+        {
             ProcessStartInfo start = new ProcessStartInfo(file, string.Join(" ", args.Select(a => "\"" + a + "\"")));
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
@@ -123,8 +131,8 @@ namespace BrandingTool.Tests
                 string output = process.StandardOutput.ReadToEnd();
                 string error = process.StandardError.ReadToEnd();
                 process.WaitForExit();
-                Assert.True(process.ExitCode == 0, file + " " + string.Join(" ", args) + ": " + error);
-                return output;
+                exitCode = process.ExitCode;
+                return output + error;
             }
         }
     }
