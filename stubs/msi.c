@@ -2,13 +2,14 @@
  * Debian's libmsi. Built as stubs/lib/libmsi.dll.so, which Mono finds for [DllImport("msi.dll")]
  * when LD_LIBRARY_PATH holds stubs/lib.
  * Handles are heap blocks, because the program hands some of them to Marshal.FreeHGlobal, as
- * Windows lets it do; a table tells handles from other pointers. */
+ * Windows lets it do; a table maps each handle to its object, so a block that was freed and
+ * handed out again still finds the object it stood for, and other pointers find none. */
 #include <libmsi.h>
 #include <string.h>
 
 typedef guint32 UINT;
 typedef gunichar2 WCHAR;
-typedef struct { GObject *obj; } Handle;
+typedef struct { gpointer unused; } Handle;
 
 static GHashTable *handles;
 
@@ -16,15 +17,14 @@ static Handle *new_handle(gpointer obj)
 {
     Handle *h = g_malloc(sizeof(Handle));
     if (!handles) handles = g_hash_table_new(NULL, NULL);
-    h->obj = obj;
-    g_hash_table_insert(handles, h, h);
+    g_hash_table_insert(handles, h, obj);
     return h;
 }
 
 static gpointer object_of(Handle *h, GType type)
 {
-    if (!handles || !h || !g_hash_table_contains(handles, h)) return NULL;
-    return G_TYPE_CHECK_INSTANCE_TYPE(h->obj, type) ? h->obj : NULL;
+    gpointer obj = handles && h ? g_hash_table_lookup(handles, h) : NULL;
+    return obj && G_TYPE_CHECK_INSTANCE_TYPE(obj, type) ? obj : NULL;
 }
 
 static UINT error_code(GError *error)
@@ -112,8 +112,9 @@ UINT MsiDatabaseCommit(Handle *db)
 /* The block stays allocated: the caller may still give it to Marshal.FreeHGlobal. */
 UINT MsiCloseHandle(Handle *h)
 {
-    if (!object_of(h, G_TYPE_OBJECT)) return 6;
-    g_object_unref(h->obj);
+    gpointer obj = object_of(h, G_TYPE_OBJECT);
+    if (!obj) return 6;
+    g_object_unref(obj);
     g_hash_table_remove(handles, h);
     return 0;
 }
