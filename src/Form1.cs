@@ -397,21 +397,13 @@ namespace BrandingTool
 
         private void generateMSIToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!MsiGenerator.IsValidUrl(genSettings.m_propURL))
-            {
-                MessageBox.Show(resMgr.GetString("strValidURL"), resMgr.GetString("strError"));
-                return;
-            }
-            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
-            {
-                if (dialog.ShowDialog(this) == DialogResult.OK)
-                    GenerateMsi(dialog.SelectedPath);
-            }
+            GenerateMsi(null);
         }
 
         /// <summary>
-        /// Writes the customised x32 and x64 MSIs into folder, then signs them when Sign MSI is
-        /// checked. Returns the MSIs written.
+        /// Checks the URL, asks for the output folder when none is given, writes the customised
+        /// x32 and x64 MSIs into it, then signs them when Sign MSI is checked. Returns the MSIs
+        /// written.
         /// </summary>
         internal List<string> GenerateMsi(string folder)
         {
@@ -420,6 +412,15 @@ namespace BrandingTool
             {
                 MessageBox.Show(resMgr.GetString("strValidURL"), resMgr.GetString("strError"));
                 return written;
+            }
+            if (folder == null)
+            {
+                using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+                {
+                    if (dialog.ShowDialog(this) != DialogResult.OK)
+                        return written;
+                    folder = dialog.SelectedPath;
+                }
             }
             string[,] installers = { { "x32", GlobalVariable.versionInfo32BitMSI }, { "x64", GlobalVariable.versionInfo64BitMSI } };
             for (int i = 0; i < installers.GetLength(0); i++)
