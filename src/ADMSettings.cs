@@ -53,16 +53,7 @@ namespace BrandingTool
         /// </summary>
         ~ADMSettings()
         {
-            if (dsAdm != null)
-            {
-                dsAdm.Clear();
-                dsAdm.Dispose();
-            }
-            if (dsProject != null)
-            {
-                dsProject.Clear();
-                dsProject.Dispose();
-            }
+            // dsAdm and dsProject belong to the host, which may still use them.
             if (chkBox != null)
                 chkBox.Dispose();
             if (label != null)
@@ -321,18 +312,20 @@ namespace BrandingTool
                 disableCrypto.Dispose();
             if (SMKeys != null)
                 SMKeys.Dispose();
+            // The fields hold only the last editor of each kind, so the earlier ones are found in
+            // the panel.
+            for (int i = PnlSettings.Controls.Count - 1; i >= 0; i--)
+                if (PnlSettings.Controls[i] != label1 && PnlSettings.Controls[i] != flPanel1)
+                    PnlSettings.Controls[i].Dispose();
 
             #endregion
 
             #region Clear Texts and Controls
             txtHelpText.Text = "";
 
-            // Clear empties the panel on the first pass, so the loop body runs at most once.
-            foreach (Control c in flPanel1.Controls)
-            {
-                flPanel1.Controls.Remove(c);
-                flPanel1.Controls.Clear();
-            }
+            // Disposing a policy control also takes it out of the panel.
+            while (flPanel1.Controls.Count > 0)
+                flPanel1.Controls[0].Dispose();
             flPanel1.Visible = false;
 
             
@@ -513,10 +506,9 @@ namespace BrandingTool
 
                             string numvalue = "";
                             numvalue = datarows[Index].ItemArray[4].ToString();
-                            // DEFAULT is parsed as Int16. A default outside -32768..32767, or one
-                            // that is not a number, throws, and the catch below then stops
-                            // building the remaining editors.
-                            numeric.Value = (Convert.ToInt16(numvalue));
+                            // DEFAULT is parsed as Int32. A default that is not a number throws,
+                            // and the catch below then stops building the remaining editors.
+                            numeric.Value = (Convert.ToInt32(numvalue));
                             numeric.BringToFront();
                             numeric.Visible = true;
                             // The handler is attached only after the initial value is set, so
@@ -720,9 +712,9 @@ namespace BrandingTool
                             string comboRange = datarows[0].ItemArray[3].ToString();
                             string[] arrcomborange = comboRange.Split(',');
                             int Cnt = arrcomborange.GetUpperBound(0);
-                            for (Index = 0; Index < arrcomborange.Length; Index++)
+                            for (int k = 0; k < arrcomborange.Length; k++)
                             {
-                                disableCrypto.MasterComboBox.Items.Add(arrcomborange[Index].ToString());
+                                disableCrypto.MasterComboBox.Items.Add(arrcomborange[k].ToString());
                             }
                             string comboTextValue = datarows[0].ItemArray[4].ToString();
 
@@ -831,9 +823,8 @@ namespace BrandingTool
             try
             {
                 TreeNode treeNode = treeView1.SelectedNode;
-                // The maximum can reach 999999, but values above 32767 overflow Int16, and the
-                // catch drops the change.
-                int numDefaultVal = Convert.ToInt16(numeric.Value);
+                // The edited editor's value is written; the maximum can reach 999999.
+                int numDefaultVal = Convert.ToInt32(((NumericUpDown)sender).Value);
                 datarows = dsAdm.Tables["PART"].Select(" Policy_Id =" + treeNode.Name);
                 // In the template every NUMERIC row of the policy gets the value. In the project,
                 // only the first row whose DISPLAY equals the selected node's text is changed.
@@ -1075,7 +1066,7 @@ namespace BrandingTool
         private void treeView1_AfterCollapse(object sender, TreeViewEventArgs e)
         {
             // After a collapse the node goes back to the closed-category icon.
-            if (e.Node.IsExpanded && e.Node.ImageIndex == 1)
+            if (!e.Node.IsExpanded && e.Node.ImageIndex == 1)
             {
                 e.Node.ImageIndex = 0;
             }

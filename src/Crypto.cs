@@ -225,16 +225,16 @@ namespace BrandingTool
         /// </summary>
         private static void EncrypAesCCMKeyData(ECCSMKey key, ref Crypto.BCRYPT_AUTHENTICATED_CIPHER_MODE_INFO cipherInfo, ref UIntPtr hAlgAes, ref UIntPtr hKeyAes, byte[] iv, byte[] aesKey, out int outLen, out byte[] outKeyData)
         {
-            // The property value is UTF-16: 15 characters give 30 bytes, and one zero byte is
-            // appended, for 31 in total.
+            // The property value is UTF-16: 15 characters give 30 bytes, and a two-byte zero
+            // terminator is appended, for 32 in total.
             string sfunc = "ChainingModeCCM";
             //add \0 after the end of the string; otherwise bcrypt will choke on it
-            byte[] chMode = AddZeroToEnd(Encoding.Unicode.GetBytes(sfunc),1);
+            byte[] chMode = AddZeroToEnd(Encoding.Unicode.GetBytes(sfunc),2);
 
             uint nSts = Crypto.BCryptOpenAlgorithmProvider(out hAlgAes, "AES", null, 0);
             if (nSts != 0)
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error(), "BCryptOpenAlgorithmProvider");
+                throw new Win32Exception((int)nSts, "BCryptOpenAlgorithmProvider");
             }
 
             nSts = Crypto.BCryptSetProperty(hAlgAes,
@@ -243,7 +243,7 @@ namespace BrandingTool
                 chMode.Length, 0);
             if (nSts != 0)
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error(), "BCryptSetProperty");
+                throw new Win32Exception((int)nSts, "BCryptSetProperty");
 
             }
 
@@ -255,7 +255,7 @@ namespace BrandingTool
                 aesKey.Length, 0);
             if (nSts != 0)
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error(), "BCryptGenerateSymmetricKey");
+                throw new Win32Exception((int)nSts, "BCryptGenerateSymmetricKey");
             }
 
 
@@ -287,7 +287,7 @@ namespace BrandingTool
 
             if (nSts != 0)
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error(), "BCryptEncrypt");
+                throw new Win32Exception((int)nSts, "BCryptEncrypt");
             }
 
             // Extra tail space for the tag appended in EncryptKey. Only outLen bytes are given to
@@ -306,7 +306,7 @@ namespace BrandingTool
               0);
             if (nSts != 0)
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error(), "BCryptEncrypt");
+                throw new Win32Exception((int)nSts, "BCryptEncrypt");
             }
         }
 
@@ -340,7 +340,7 @@ namespace BrandingTool
 
             if (nSts != 0)
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error(), "BCryptEncrypt");
+                throw new Win32Exception((int)nSts, "BCryptEncrypt");
 
             }
 
@@ -360,7 +360,7 @@ namespace BrandingTool
             
             if (nSts != 0)
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error(), "BCryptEncrypt");
+                throw new Win32Exception((int)nSts, "BCryptEncrypt");
             }
 
             return pbOutput;
@@ -379,7 +379,7 @@ namespace BrandingTool
                 "RSA", null, 0);
             if (nSts != 0)
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error(), "BCryptOpenAlgorithmProvider");
+                throw new Win32Exception((int)nSts, "BCryptOpenAlgorithmProvider");
 
             }
 
@@ -418,7 +418,7 @@ namespace BrandingTool
             
             if (nSts != 0)
             {
-                throw new Win32Exception(Marshal.GetLastWin32Error(), "BCryptImportKeyPair");
+                throw new Win32Exception((int)nSts, "BCryptImportKeyPair");
             }      
         }
 
@@ -482,7 +482,7 @@ namespace BrandingTool
             foreach (object obj in keys)
             {
                 Type type = obj.GetType();
-                if (type.Equals(typeof(ECCSMKey)))
+                if (type.Equals(typeof(ECCSMKey)) && ((ECCSMKey)obj).algSuite == AlgSuite.AlgSuiteNoEnc)
                 {
                     if (!EncryptKey((ECCSMKey)obj))
                     {
@@ -604,6 +604,9 @@ namespace BrandingTool
 
         [DllImport("advapi32.dll", CharSet = CharSet.Ansi, SetLastError = true)]
         public static extern bool CryptAcquireContext(ref IntPtr phProv, string pszContainer, string pszProvider, uint dwProvType, uint dwFlags);
+
+        [DllImport("advapi32.dll", SetLastError = true)]
+        public static extern bool CryptReleaseContext(IntPtr hProv, uint dwFlags);
 
         [DllImport("advapi32.dll", SetLastError = true)]
         public static extern bool CryptGetProvParam(IntPtr hProv, uint dwParam, byte[] pbData, ref uint pdwDataLen, uint dwFlags);

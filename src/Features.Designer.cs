@@ -201,8 +201,8 @@ namespace BrandingTool
 			private void SetFeatureInstallLevel(IntPtr m_dbHandle, string szFeature, int iLevel, int att)
 			{
 				string text = "";
-				IntPtr phRecord = System.Runtime.InteropServices.Marshal.AllocHGlobal(4);
-				IntPtr phView = System.Runtime.InteropServices.Marshal.AllocHGlobal(4);
+				IntPtr phRecord = IntPtr.Zero;
+				IntPtr phView = IntPtr.Zero;
 				try
 				{
 					if (szFeature != null && szFeature.IndexOf('\'') >= 0)
@@ -224,15 +224,11 @@ namespace BrandingTool
 					}
 					MsiInterop.MsiDatabaseCommit(m_dbHandle);
 				}
-				catch (myCustomException)
-				{
-				}
 				finally
 				{
 					MsiInterop.MsiCloseHandle(phRecord);
 					MsiInterop.MsiViewClose(phView);
-					System.Runtime.InteropServices.Marshal.FreeHGlobal(phRecord);
-					System.Runtime.InteropServices.Marshal.FreeHGlobal(phView);
+					MsiInterop.MsiCloseHandle(phView);
 					phView = IntPtr.Zero;
 					phRecord = IntPtr.Zero;
 				}
@@ -272,8 +268,8 @@ namespace BrandingTool
 			string szQuery = "";
 			string text = "SELECT Property, Value FROM Property WHERE Property='INSTALLLEVEL'";
 			MsiError msiError = MsiError.NoError;
-			IntPtr phView = System.Runtime.InteropServices.Marshal.AllocHGlobal(4);
-			IntPtr phRecord = System.Runtime.InteropServices.Marshal.AllocHGlobal(4);
+			IntPtr phView = IntPtr.Zero;
+			IntPtr phRecord = IntPtr.Zero;
 			try
 			{
 				msiError = MsiInterop.MsiDatabaseOpenView(m_dbHandle, text, out phView);
@@ -311,8 +307,6 @@ namespace BrandingTool
 				MsiInterop.MsiCloseHandle(phRecord);
 				MsiInterop.MsiViewClose(phView);
 				MsiInterop.MsiCloseHandle(phView);
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(phRecord);
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(phView);
 				phView = IntPtr.Zero;
 				phRecord = IntPtr.Zero;
 			}
@@ -321,6 +315,10 @@ namespace BrandingTool
 		public feature GetFeaturesDataEx(IntPtr dbHandle, string featureName, feature parent = null, bool isVisble = true)
 		{
 			feature featuresData = GetFeaturesData(dbHandle, featureName);
+			if (featuresData == null)
+			{
+				return null;
+			}
 			if (parent != null)
 			{
 				featuresData.m_ParentNode = parent.TreeNode;
@@ -350,8 +348,8 @@ namespace BrandingTool
 			uint pchValueBuf2 = 255u;
 			string pszValueBuf2 = new string(' ', (int)pchValueBuf2);
 			string text = "";
-			IntPtr phView = System.Runtime.InteropServices.Marshal.AllocHGlobal(4);
-			IntPtr phRecord = System.Runtime.InteropServices.Marshal.AllocHGlobal(4);
+			IntPtr phView = IntPtr.Zero;
+			IntPtr phRecord = IntPtr.Zero;
 			if (featureName != null && featureName.IndexOf('\'') >= 0)
 			{
 				throw new myCustomException("Invalid feature name");
@@ -423,8 +421,6 @@ namespace BrandingTool
 				MsiInterop.MsiCloseHandle(phRecord);
 				MsiInterop.MsiViewClose(phView);
 				MsiInterop.MsiCloseHandle(phView);
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(phRecord);
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(phView);
 				return result;
 			}
 			text = "MsiViewFetch failed with error " + msiError;
@@ -719,7 +715,10 @@ namespace BrandingTool
 						g_featureList["eTokenPKCS11"].Value = true;
 						g_featureList["eTokenPKCS11"].Enable = false;
 					}
-					g_featureList["eTokenPKCS11"].Enable = true;
+					else if (!g_featureList["IDPrime"].Value && !g_featureList["SISIDPrime"].Value)
+					{
+						g_featureList["eTokenPKCS11"].Enable = true;
+					}
 				}
 				else if (((feature)e.Node.Tag).Name.Equals("TokenEngines"))
 				{

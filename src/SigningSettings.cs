@@ -315,7 +315,7 @@ namespace BrandingTool
                 IntPtr pCryptProvHandle;
                 // This is passed by reference to CryptAcquireContext, which writes the provider
                 // handle into it.
-                pCryptProvHandle = Marshal.AllocHGlobal(4);
+                pCryptProvHandle = IntPtr.Zero;
 
                 // Obtain a handle to the context set.
                 if (!Crypto.CryptAcquireContext(ref pCryptProvHandle, null, providerName, Crypto.PROV_RSA_FULL, Crypto.CRYPT_VERIFYCONTEXT))
@@ -361,7 +361,7 @@ namespace BrandingTool
                 // Nothing is selected here. cmbProviders_SelectedIndexChanged picks the first
                 // container afterwards if any exist.
                 this.cmbContainers.SelectedIndex = -1;
-                System.Runtime.InteropServices.Marshal.FreeHGlobal(pCryptProvHandle);
+                Crypto.CryptReleaseContext(pCryptProvHandle, 0);
                 pCryptProvHandle = System.IntPtr.Zero;
 
             }
@@ -533,6 +533,10 @@ namespace BrandingTool
                 this.btnCertPath.Enabled = true;
                 PopulateProviderList();
                 PopulateContainerList(this.cmbProviders.SelectedItem.ToString());
+                if (this.cmbContainers.Items.Count > 0)
+                {
+                    this.cmbContainers.SelectedIndex = 0;
+                }
             }
 
         }

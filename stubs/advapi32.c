@@ -1,6 +1,6 @@
 /* Stand-in for the CryptoAPI calls of Windows' advapi32.dll that the MSI Signing page makes
  * (CryptEnumProviders, CryptAcquireContext with CRYPT_VERIFYCONTEXT, CryptGetProvParam with
- * PP_ENUMCONTAINERS), standing in for the CSPs of HSMs and smartcards: each folder under
+ * PP_ENUMCONTAINERS, CryptReleaseContext), standing in for the CSPs of HSMs and smartcards: each folder under
  * $CSP_ROOT is a provider and each file in it a container holding a PEM key.
  * Built as stubs/lib/libadvapi32.dll.so. Errors are left in errno, where Mono reads them. */
 #include <dirent.h>
@@ -103,4 +103,11 @@ BOOL CryptGetProvParam(Provider *handle, DWORD param, unsigned char *data, DWORD
     } else errno = ERROR_NO_MORE_ITEMS;
     free_list(names);
     return ok;
+}
+
+BOOL CryptReleaseContext(Provider *handle, DWORD flags)
+{
+    if (!handle) { errno = 87; return 0; }
+    free(handle);
+    return 1;
 }

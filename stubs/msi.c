@@ -1,21 +1,21 @@
 /* Stand-in for Windows' msi.dll: the MsiInterop functions that BrandingTool calls, over
  * Debian's libmsi. Built as stubs/lib/libmsi.dll.so, which Mono finds for [DllImport("msi.dll")]
  * when LD_LIBRARY_PATH holds stubs/lib.
- * Handles are heap blocks, because the program hands some of them to Marshal.FreeHGlobal, as
- * Windows lets it do; a table maps each handle to its object, so a block that was freed and
- * handed out again still finds the object it stood for, and other pointers find none. */
+ * Handles are small numbers, as on Windows, not memory; a table maps each handle to its object,
+ * and other values find none. */
 #include <libmsi.h>
 #include <string.h>
 
 typedef guint32 UINT;
 typedef gunichar2 WCHAR;
-typedef struct { gpointer unused; } Handle;
+typedef struct Handle Handle;
 
 static GHashTable *handles;
 
 static Handle *new_handle(gpointer obj)
 {
-    Handle *h = g_malloc(sizeof(Handle));
+    static guint last;
+    Handle *h = GUINT_TO_POINTER(++last);
     if (!handles) handles = g_hash_table_new(NULL, NULL);
     g_hash_table_insert(handles, h, obj);
     return h;
@@ -109,7 +109,6 @@ UINT MsiDatabaseCommit(Handle *db)
     return libmsi_database_commit(d, &error) ? 0 : error_code(error);
 }
 
-/* The block stays allocated: the caller may still give it to Marshal.FreeHGlobal. */
 UINT MsiCloseHandle(Handle *h)
 {
     gpointer obj = object_of(h, G_TYPE_OBJECT);

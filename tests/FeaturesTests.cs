@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using WindowsInstaller;
 using Xunit;
 
 namespace BrandingTool.Tests
@@ -41,6 +42,12 @@ namespace BrandingTool.Tests
             Assert.Same(F("CAPI").TreeNode, F("IDPrimeCAPI").TreeNode.Parent);
             Assert.Same(F("AntiKeyLoggerMenu").TreeNode, F("AntiScreenCapture").TreeNode.Parent);
             Assert.Equal("TypicalProfile", Features.g_mode);
+
+            IntPtr db;
+            MsiInterop.MsiOpenDatabase(Harness.ToolFolder + "DefaultInstallers/x32/NorriTorAuthenticationClient-x32-10.4.msi",
+                (IntPtr)MsiDbPersistMode.ReadOnly, out db);
+            Assert.Null(form.features.GetFeaturesDataEx(db, "NoSuchFeature", F("CoreFeature")));
+            MsiInterop.MsiCloseHandle(db);
             form.Dispose();
         }
 
@@ -64,6 +71,10 @@ namespace BrandingTool.Tests
             Assert.False(F("UIDialogs").Enable || F("SACService").Enable);
             Assert.False(Tick(page, "CAPI", true));
             Assert.False(F("CAPI").Value);
+            form.SetProfile("MinidriverProfile");
+            Assert.True(Tick(page, "Services", true));
+            Assert.True(F("SACService").Value && F("eTokenPKCS11").Value);
+            Assert.False(F("eTokenPKCS11").Enable);
 
             form.SetProfile("eTPKCS11Profile");
             Assert.True(Tick(page, "IDPrimePKCS11", true));

@@ -95,16 +95,55 @@ namespace BrandingTool.Tests
             form.Dispose();
         }
 
+        static void AddPart(DataSet ds, string display, string control, string range, string value, int policy)
+        {
+            DataRow part = ds.Tables["PART"].NewRow();
+            part["DISPLAY"] = display;
+            part["CONTROL"] = control;
+            part["REGTYPE"] = "REG_SZ";
+            part["RANGE"] = range;
+            part["DEFAULT"] = value;
+            part["Name"] = display;
+            part["policy_Id"] = policy;
+            ds.Tables["PART"].Rows.Add(part);
+        }
+
         [Fact]
-        public void RefusedChangeLeavesBothDatasets()
+        public void PolicyWithSeveralPartsBuildsEveryEditorAndSavesTheEditedValue()
         {
             Form1 form = Harness.NewForm();
             form.Show();
-            NumericUpDown numeric = Editor<NumericUpDown>(form.admSettings, "Logon timeout in minutes");
-            numeric.Maximum = 100000;
-            numeric.Value = 40000;
-            Assert.Equal(new[] { "15", "15" }, Default(form.admSettings, "Logon timeout in minutes"));
+            ADMSettings page = form.admSettings;
+            AddPart(page.dsAdm, "Second timeout", "NUMERIC", "0..480", "5", 1);
+            AddPart(page.dsAdm, "Algorithm note", "EDITTEXT", "", "", 6);
+            Panel panel = Harness.Get<Panel>(page, "PnlSettings");
+
+            Editor<NumericUpDown>(page, "Logon timeout in minutes");
+            NumericUpDown first = panel.Controls.OfType<NumericUpDown>().Single(n => n.Value == 15);
+            first.Maximum = 100000;
+            first.Value = 40000;
+            Assert.Equal(new[] { "40000", "40000" }, Default(page, "Logon timeout in minutes"));
+
+            Editor<uDisableCrypto>(page, "Disabled algorithms");
+            Assert.Single(panel.Controls.OfType<TextBox>());
             form.Dispose();
+        }
+
+        [Fact]
+        public void CollectedPageLeavesTheHostsDatasets()
+        {
+            DataSet project = new DataSet();
+            project.Tables.Add("PART").Rows.Add();
+            Abandon(project);
+            System.GC.Collect();
+            System.GC.WaitForPendingFinalizers();
+            Assert.Single(project.Tables["PART"].Rows);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void Abandon(DataSet project)
+        {
+            new ADMSettings().dsProject = project;
         }
     }
 }

@@ -33,6 +33,7 @@ namespace BrandingTool.Tests
             ComboBox providers = Harness.Get<ComboBox>(page, "cmbProviders");
             Assert.Equal(new[] { "NorriTor Stand-in CSP" }, providers.Items.Cast<object>().Select(i => i.ToString()));
             Assert.Equal(new[] { "SampleContainer" }, Harness.Get<ComboBox>(page, "cmbContainers").Items.Cast<object>().Select(i => i.ToString()));
+            Assert.Equal("SampleContainer", page.m_propContainerName);
         }
 
         [Fact]
@@ -46,7 +47,6 @@ namespace BrandingTool.Tests
             form.Dispose();
 
             form = Signing("HSM using certificate file", Harness.ToolFolder + "sample.cer");
-            form.signingSettings.m_propContainerName = "SampleContainer";
             seen = Harness.Answering(() => msis = form.GenerateMsi(Harness.TempDir()));
             Assert.Equal(new[] { Harness.Resource("strSignedMsiGenerationInfo") }, seen);
             Assert.True(msis.Count == 2 && msis.All(Verified));

@@ -287,7 +287,7 @@ namespace WindowsInstaller
 
     /// <summary>
     /// From 0x00010000 up, a bit's meaning depends on the control type: 0x00010000 is Transparent,
-    /// RemovableVolume, Sorted or ImageHandle. BiDi is 0xE0.
+    /// MultiLine, Progress95, RemovableVolume, Sorted or ImageHandle. BiDi is 0xE0.
     /// </summary>
     [Flags]
     enum MsiControlAttribute : int
@@ -310,12 +310,12 @@ namespace WindowsInstaller
         UsersLanguage = 0x00100000,
                 
         //Edit control attributes
-        MultiLine     = 0x00001000,
+        MultiLine     = 0x00010000,
         PasswordInput = 0x00200000,
         /// <summary>
         /// Progress95 reuses the MultiLine bit, and the control type decides which applies.
         /// </summary>
-        Progress95    = 0x00001000,
+        Progress95    = 0x00010000,
 
         //Volume Select Combo
         RemovableVolume = 0x00010000,
