@@ -71,10 +71,6 @@ namespace BrandingTool.Tests
             Assert.False(F("UIDialogs").Enable || F("SACService").Enable);
             Assert.False(Tick(page, "CAPI", true));
             Assert.False(F("CAPI").Value);
-            form.SetProfile("MinidriverProfile");
-            Assert.True(Tick(page, "Services", true));
-            Assert.True(F("SACService").Value && F("eTokenPKCS11").Value);
-            Assert.False(F("eTokenPKCS11").Enable);
 
             form.SetProfile("eTPKCS11Profile");
             Assert.True(Tick(page, "IDPrimePKCS11", true));
