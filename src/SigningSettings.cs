@@ -358,9 +358,8 @@ namespace BrandingTool
                         bOfflag = false;
                     }
                 }
-                // Nothing is selected here. cmbProviders_SelectedIndexChanged picks the first
-                // container afterwards if any exist.
-                this.cmbContainers.SelectedIndex = -1;
+                // The first container is selected if the provider has any.
+                this.cmbContainers.SelectedIndex = this.cmbContainers.Items.Count > 0 ? 0 : -1;
                 Crypto.CryptReleaseContext(pCryptProvHandle, 0);
                 pCryptProvHandle = System.IntPtr.Zero;
 
@@ -533,10 +532,6 @@ namespace BrandingTool
                 this.btnCertPath.Enabled = true;
                 PopulateProviderList();
                 PopulateContainerList(this.cmbProviders.SelectedItem.ToString());
-                if (this.cmbContainers.Items.Count > 0)
-                {
-                    this.cmbContainers.SelectedIndex = 0;
-                }
             }
 
         }

@@ -1,7 +1,7 @@
 /* Stand-in for the CryptoAPI calls of Windows' advapi32.dll that the MSI Signing page makes
  * (CryptEnumProviders, CryptAcquireContext with CRYPT_VERIFYCONTEXT, CryptGetProvParam with
- * PP_ENUMCONTAINERS, CryptReleaseContext), standing in for the CSPs of HSMs and smartcards: each folder under
- * $CSP_ROOT is a provider and each file in it a container holding a PEM key.
+ * PP_ENUMCONTAINERS, CryptReleaseContext), standing in for the CSPs of HSMs and smartcards: each
+ * folder under $CSP_ROOT is a provider and each file in it a container holding a PEM key.
  * Built as stubs/lib/libadvapi32.dll.so. Errors are left in errno, where Mono reads them. */
 #include <dirent.h>
 #include <errno.h>
