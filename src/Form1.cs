@@ -132,27 +132,27 @@ namespace BrandingTool
         /// </summary>
         private void LoadFeatures()
         {
-            IntPtr db = IntPtr.Zero;
             try
             {
                 string msi = BaseMsiPath("x32", GlobalVariable.versionInfo32BitMSI);
                 if (ReadToolPath() == "" || !File.Exists(msi))
                     throw new myCustomException("Base MSI not found: " + msi);
-                MsiError msiError = MsiInterop.MsiOpenDatabase(msi, (IntPtr)MsiDbPersistMode.ReadOnly, out db);
-                if (msiError != MsiError.NoError)
-                    throw new myCustomException("MsiOpenDatabase failed with error " + msiError);
-                features.GetInstallLevel(db);
-                foreach (string[] group in FeatureTree)
+                using (MsiDatabase database = new MsiDatabase(msi, MsiDbPersistMode.ReadOnly))
                 {
-                    Features.feature parent;
-                    if (Features.g_featureList.ContainsKey(group[0]))
-                        parent = Features.g_featureList[group[0]];
-                    else if (group[0] == "AntiKeyLoggerMenu")
-                        parent = features.CreateFeatures(true, false, true, group[0], "Protection against key loggers and screen capture.", "Anti Key Logger");
-                    else
-                        parent = features.GetFeaturesDataEx(db, group[0]);
-                    for (int i = 1; i < group.Length; i++)
-                        features.GetFeaturesDataEx(db, group[i], parent);
+                    IntPtr db = database.Handle;
+                    features.GetInstallLevel(db);
+                    foreach (string[] group in FeatureTree)
+                    {
+                        Features.feature parent;
+                        if (Features.g_featureList.ContainsKey(group[0]))
+                            parent = Features.g_featureList[group[0]];
+                        else if (group[0] == "AntiKeyLoggerMenu")
+                            parent = features.CreateFeatures(true, false, true, group[0], "Protection against key loggers and screen capture.", "Anti Key Logger");
+                        else
+                            parent = features.GetFeaturesDataEx(db, group[0]);
+                        for (int i = 1; i < group.Length; i++)
+                            features.GetFeaturesDataEx(db, group[i], parent);
+                    }
                 }
                 SetProfile("TypicalProfile");
             }
@@ -161,11 +161,6 @@ namespace BrandingTool
                 BT_LogInfo(ex.Message);
                 features.DeleteAll();
                 MessageBox.Show(resMgr.GetString("strOpenDatabaseFailedInfo"), resMgr.GetString("strError"));
-            }
-            finally
-            {
-                if (db != IntPtr.Zero)
-                    MsiInterop.MsiCloseHandle(db);
             }
         }
 
