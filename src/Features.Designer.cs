@@ -181,20 +181,20 @@ namespace BrandingTool
 				{
 					if (g_featureList["SISIDPrime"].Value)
 					{
-						SetFeatureInstallLevel(m_dbHandle, Name, 3, 8);
+						SetFeatureInstallLevel(m_dbHandle, Name, installed, enable);
 					}
 					else
 					{
-						SetFeatureInstallLevel(m_dbHandle, Name, 0, 24);
+						SetFeatureInstallLevel(m_dbHandle, Name, notInstalled, disable);
 					}
 				}
 				else if (string.Compare(Name, "CoreFeature") == 0)
 				{
-					SetFeatureInstallLevel(m_dbHandle, Name, 3, 8);
+					SetFeatureInstallLevel(m_dbHandle, Name, installed, enable);
 				}
 				else
 				{
-					SetFeatureInstallLevel(m_dbHandle, Name, Value ? 3 : 0, Enable ? 8 : 24);
+					SetFeatureInstallLevel(m_dbHandle, Name, Value ? installed : notInstalled, Enable ? enable : disable);
 				}
 			}
 
