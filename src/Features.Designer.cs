@@ -132,19 +132,19 @@ namespace BrandingTool
 					((feature)node.Tag).Value = value;
 					return;
 				}
-				bool @checked = false;
-				TreeNode firstNode = node.FirstNode;
+				bool anyChildChecked = false;
+				TreeNode childNode = node.FirstNode;
 				do
 				{
-					if (firstNode.Checked)
+					if (childNode.Checked)
 					{
-						@checked = true;
+						anyChildChecked = true;
 					}
-					firstNode = firstNode.NextNode;
+					childNode = childNode.NextNode;
 				}
-				while (firstNode != null);
-				node.Checked = @checked;
-				((feature)node.Tag).Value = @checked;
+				while (childNode != null);
+				node.Checked = anyChildChecked;
+				((feature)node.Tag).Value = anyChildChecked;
 			}
 
 			public void CreateNode()
@@ -200,7 +200,7 @@ namespace BrandingTool
 
 			private void SetFeatureInstallLevel(IntPtr m_dbHandle, string szFeature, int iLevel, int att)
 			{
-				string text = "";
+				string szError = "";
 				IntPtr phRecord = IntPtr.Zero;
 				IntPtr phView = IntPtr.Zero;
 				try
@@ -209,18 +209,18 @@ namespace BrandingTool
 					{
 						throw new myCustomException("Invalid feature name");
 					}
-					string text2 = "UPDATE Feature SET Level='" + iLevel + "', Attributes='" + att + "' WHERE Feature='" + szFeature + "'";
-					MsiError msiError = MsiInterop.MsiDatabaseOpenView(m_dbHandle, text2, out phView);
+					string szQuery = "UPDATE Feature SET Level='" + iLevel + "', Attributes='" + att + "' WHERE Feature='" + szFeature + "'";
+					MsiError msiError = MsiInterop.MsiDatabaseOpenView(m_dbHandle, szQuery, out phView);
 					if (msiError != 0)
 					{
-						text = "MsiDatabaseOpenView failed with error " + msiError;
-						throw new myCustomException(text);
+						szError = "MsiDatabaseOpenView failed with error " + msiError;
+						throw new myCustomException(szError);
 					}
 					msiError = MsiInterop.MsiViewExecute(phView, IntPtr.Zero);
 					if (msiError != 0)
 					{
-						text = "MsiViewExecute failed with error " + msiError;
-						throw new myCustomException(text);
+						szError = "MsiViewExecute failed with error " + msiError;
+						throw new myCustomException(szError);
 					}
 					MsiInterop.MsiDatabaseCommit(m_dbHandle);
 				}
@@ -265,36 +265,36 @@ namespace BrandingTool
 
 		public bool GetInstallLevel(IntPtr m_dbHandle)
 		{
-			string szQuery = "";
-			string text = "SELECT Property, Value FROM Property WHERE Property='INSTALLLEVEL'";
+			string szError = "";
+			string szQuery = "SELECT Property, Value FROM Property WHERE Property='INSTALLLEVEL'";
 			MsiError msiError = MsiError.NoError;
 			IntPtr phView = IntPtr.Zero;
 			IntPtr phRecord = IntPtr.Zero;
 			try
 			{
-				msiError = MsiInterop.MsiDatabaseOpenView(m_dbHandle, text, out phView);
+				msiError = MsiInterop.MsiDatabaseOpenView(m_dbHandle, szQuery, out phView);
 				if (msiError != 0)
 				{
-					szQuery = "MsiDatabaseOpenView failed with error" + msiError;
-					throw new myCustomException(szQuery);
+					szError = "MsiDatabaseOpenView failed with error" + msiError;
+					throw new myCustomException(szError);
 				}
 				msiError = MsiInterop.MsiViewExecute(phView, IntPtr.Zero);
 				if (msiError != 0)
 				{
-					szQuery = "MsiViewExecute failed with error " + msiError;
-					throw new myCustomException(szQuery);
+					szError = "MsiViewExecute failed with error " + msiError;
+					throw new myCustomException(szError);
 				}
 				msiError = MsiInterop.MsiViewFetch(phView, ref phRecord);
 				if (msiError != 0)
 				{
-					szQuery = "MsiViewFetch failed with error " + msiError;
-					throw new myCustomException(szQuery);
+					szError = "MsiViewFetch failed with error " + msiError;
+					throw new myCustomException(szError);
 				}
 				installLevel = MsiInterop.MsiRecordGetInteger(phRecord, 2u);
 				if (installLevel == int.MinValue)
 				{
-					szQuery = "MsiRecordGetInteger failed with error MSI_NULL_INTEGER";
-					throw new myCustomException(szQuery);
+					szError = "MsiRecordGetInteger failed with error MSI_NULL_INTEGER";
+					throw new myCustomException(szError);
 				}
 				return true;
 			}
@@ -341,36 +341,36 @@ namespace BrandingTool
 
 		private feature GetFeaturesData(IntPtr dbHandle, string featureName)
 		{
-			int num = 0;
-			int num2 = 0;
-			uint pchValueBuf = 255u;
-			string pszValueBuf = new string(' ', (int)pchValueBuf);
-			uint pchValueBuf2 = 255u;
-			string pszValueBuf2 = new string(' ', (int)pchValueBuf2);
-			string text = "";
+			int attributes = 0;
+			int level = 0;
+			uint pchDescriptionBuf = 255u;
+			string pszDescriptionBuf = new string(' ', (int)pchDescriptionBuf);
+			uint pchTitleBuf = 255u;
+			string pszTitleBuf = new string(' ', (int)pchTitleBuf);
+			string szError = "";
 			IntPtr phView = IntPtr.Zero;
 			IntPtr phRecord = IntPtr.Zero;
 			if (featureName != null && featureName.IndexOf('\'') >= 0)
 			{
 				throw new myCustomException("Invalid feature name");
 			}
-			string text2 = "SELECT Attributes, Level, Description, Title FROM Feature WHERE Feature ='" + featureName + "'";
-			string text3 = Form1.ReadToolPath();
-			if (text3 == "")
+			string szQuery = "SELECT Attributes, Level, Description, Title FROM Feature WHERE Feature ='" + featureName + "'";
+			string toolPath = Form1.ReadToolPath();
+			if (toolPath == "")
 			{
 				throw new myCustomException("Please Provide the path for Customization Tool through registry.");
 			}
-			MsiError msiError = MsiInterop.MsiDatabaseOpenView(dbHandle, text2, out phView);
+			MsiError msiError = MsiInterop.MsiDatabaseOpenView(dbHandle, szQuery, out phView);
 			if (msiError != 0)
 			{
-				text = "MsiDatabaseOpenView failed with error" + msiError;
-				throw new myCustomException(text);
+				szError = "MsiDatabaseOpenView failed with error" + msiError;
+				throw new myCustomException(szError);
 			}
 			msiError = MsiInterop.MsiViewExecute(phView, IntPtr.Zero);
 			if (msiError != 0)
 			{
-				text = "MsiViewExecute failed with error " + msiError;
-				throw new myCustomException(text);
+				szError = "MsiViewExecute failed with error " + msiError;
+				throw new myCustomException(szError);
 			}
 			msiError = MsiInterop.MsiViewFetch(phView, ref phRecord);
 			switch (msiError)
@@ -379,52 +379,52 @@ namespace BrandingTool
 			case MsiError.NoMoreItems:
 				if (msiError == MsiError.NoError)
 				{
-					num = MsiInterop.MsiRecordGetInteger(phRecord, 1u);
-					if (num == int.MinValue)
+					attributes = MsiInterop.MsiRecordGetInteger(phRecord, 1u);
+					if (attributes == int.MinValue)
 					{
-						text = "MsiRecordGetInteger failed with error MSI_NULL_INTEGER";
-						throw new myCustomException(text);
+						szError = "MsiRecordGetInteger failed with error MSI_NULL_INTEGER";
+						throw new myCustomException(szError);
 					}
 				}
 				if (msiError == MsiError.NoError)
 				{
-					num2 = MsiInterop.MsiRecordGetInteger(phRecord, 2u);
-					if (num2 == int.MinValue)
+					level = MsiInterop.MsiRecordGetInteger(phRecord, 2u);
+					if (level == int.MinValue)
 					{
-						text = "MsiRecordGetInteger failed with error MSI_NULL_INTEGER";
-						throw new myCustomException(text);
+						szError = "MsiRecordGetInteger failed with error MSI_NULL_INTEGER";
+						throw new myCustomException(szError);
 					}
 				}
 				if (msiError == MsiError.NoError)
 				{
-					msiError = MsiInterop.MsiRecordGetString(phRecord, 3u, pszValueBuf, ref pchValueBuf);
+					msiError = MsiInterop.MsiRecordGetString(phRecord, 3u, pszDescriptionBuf, ref pchDescriptionBuf);
 					if (msiError != 0)
 					{
-						text = msiError.ToString();
-						throw new myCustomException(text);
+						szError = msiError.ToString();
+						throw new myCustomException(szError);
 					}
 				}
 				if (msiError == MsiError.NoError)
 				{
-					msiError = MsiInterop.MsiRecordGetString(phRecord, 4u, pszValueBuf2, ref pchValueBuf2);
+					msiError = MsiInterop.MsiRecordGetString(phRecord, 4u, pszTitleBuf, ref pchTitleBuf);
 					if (msiError != 0)
 					{
-						text = msiError.ToString();
-						throw new myCustomException(text);
+						szError = msiError.ToString();
+						throw new myCustomException(szError);
 					}
 				}
 				feature result = null;
 				if (msiError == MsiError.NoError)
 				{
-					result = new feature((num & 0x10) == 0, num2 <= installLevel, true, featureName, pszValueBuf, pszValueBuf2);
+					result = new feature((attributes & 0x10) == 0, level <= installLevel, true, featureName, pszDescriptionBuf, pszTitleBuf);
 				}
 				MsiInterop.MsiCloseHandle(phRecord);
 				MsiInterop.MsiViewClose(phView);
 				MsiInterop.MsiCloseHandle(phView);
 				return result;
 			}
-			text = "MsiViewFetch failed with error " + msiError;
-			throw new myCustomException(text);
+			szError = "MsiViewFetch failed with error " + msiError;
+			throw new myCustomException(szError);
 		}
 
 		private void SetAllNodes(TreeNode node, bool value)
@@ -453,17 +453,17 @@ namespace BrandingTool
 
 		public void CollapsUnselected()
 		{
-			foreach (KeyValuePair<string, feature> g_feature in g_featureList)
+			foreach (KeyValuePair<string, feature> entry in g_featureList)
 			{
-				if (g_feature.Value.Visible)
+				if (entry.Value.Visible)
 				{
-					if (g_feature.Value.Enable || g_feature.Value.Value)
+					if (entry.Value.Enable || entry.Value.Value)
 					{
-						g_featureList[g_feature.Value.Name].TreeNode.Expand();
+						g_featureList[entry.Value.Name].TreeNode.Expand();
 					}
 					else
 					{
-						g_featureList[g_feature.Value.Name].TreeNode.Collapse();
+						g_featureList[entry.Value.Name].TreeNode.Collapse();
 					}
 				}
 			}
@@ -472,15 +472,15 @@ namespace BrandingTool
 		public void UpdateValue(bool default_value = false)
 		{
 			g_ignore = true;
-			foreach (KeyValuePair<string, feature> g_feature in g_featureList)
+			foreach (KeyValuePair<string, feature> entry in g_featureList)
 			{
 				if (default_value)
 				{
-					g_feature.Value.SetDefault();
+					entry.Value.SetDefault();
 				}
 				else
 				{
-					g_feature.Value.SetNode();
+					entry.Value.SetNode();
 				}
 			}
 			g_ignore = false;
