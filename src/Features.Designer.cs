@@ -1187,8 +1187,7 @@ namespace BrandingTool
 			g_featureList["IDClassicV3P11"].Enable = false;
 			g_featureList["IDClassicV3MD"].Value = true;
 			g_featureList["IDClassicV3MD"].Enable = false;
-			bool flag = System.IO.File.Exists(Form1.ReadToolPath() + "DefaultInstallers\\x32\\AntiKe~1.cab");
-			if (flag)
+			if (System.IO.File.Exists(Form1.ReadToolPath() + "DefaultInstallers\\x32\\AntiKe~1.cab"))
 			{
 				g_featureList["AntiKeyLoggerMenu"].Value = false;
 				g_featureList["AntiKeyLoggerMenu"].Enable = false;
@@ -1268,8 +1267,7 @@ namespace BrandingTool
 			g_featureList["IDClassicV3P11"].Enable = false;
 			g_featureList["IDClassicV3MD"].Value = false;
 			g_featureList["IDClassicV3MD"].Enable = false;
-			bool flag = System.IO.File.Exists(Form1.ReadToolPath() + "DefaultInstallers\\x32\\AntiKe~1.cab");
-			if (flag)
+			if (System.IO.File.Exists(Form1.ReadToolPath() + "DefaultInstallers\\x32\\AntiKe~1.cab"))
 			{
 				g_featureList["AntiKeyLoggerMenu"].Value = false;
 				g_featureList["AntiKeyLoggerMenu"].Enable = false;
@@ -1342,8 +1340,7 @@ namespace BrandingTool
 			g_featureList["IDClassicV3P11"].Enable = false;
 			g_featureList["IDClassicV3MD"].Value = false;
 			g_featureList["IDClassicV3MD"].Enable = false;
-			bool flag = System.IO.File.Exists(Form1.ReadToolPath() + "DefaultInstallers\\x32\\AntiKe~1.cab");
-			if (flag)
+			if (System.IO.File.Exists(Form1.ReadToolPath() + "DefaultInstallers\\x32\\AntiKe~1.cab"))
 			{
 				g_featureList["AntiKeyLoggerMenu"].Value = false;
 				g_featureList["AntiKeyLoggerMenu"].Enable = false;
