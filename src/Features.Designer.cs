@@ -330,13 +330,13 @@ namespace BrandingTool
 
 		public feature CreateFeatures(bool enable, bool value, bool visible, string name, string desc, string title, feature parent = null)
 		{
-			feature feature = new feature(enable, value, visible, name, desc, title, parent);
+			feature newFeature = new feature(enable, value, visible, name, desc, title, parent);
 			if (parent != null)
 			{
-				feature.m_ParentNode = parent.TreeNode;
+				newFeature.m_ParentNode = parent.TreeNode;
 			}
-			feature.CreateNode();
-			return feature;
+			newFeature.CreateNode();
+			return newFeature;
 		}
 
 		private feature GetFeaturesData(IntPtr dbHandle, string featureName)
