@@ -13,38 +13,7 @@ namespace BrandingTool
         string m_id;
 
 
-        private setMANkeys h;
-        /// <summary>
-        /// Lock-free add and remove: the new delegate is retried with CompareExchange until no
-        /// other thread has replaced h in between.
-        /// </summary>
-        public event setMANkeys Changed
-        {
-            add
-            {
-                setMANkeys _send = h;
-                setMANkeys _comp;
-
-                do
-                {
-                    _comp = _send;
-                    setMANkeys _combined = (setMANkeys)System.Delegate.Combine(_comp, value);
-                    _send = System.Threading.Interlocked.CompareExchange(ref h, _combined, _comp);
-                } while ((object)_send != (object)_comp);
-            }
-            remove
-            {
-                setMANkeys _send = h;
-                setMANkeys _comp;
-
-                do
-                {
-                    _comp = _send;
-                    setMANkeys _removed = (setMANkeys)System.Delegate.Remove(_comp, value);
-                    _send = System.Threading.Interlocked.CompareExchange(ref h, _removed, _comp);
-                } while ((object)_send != (object)_comp);
-            }
-        }
+        public event setMANkeys Changed;
 
         public uSMKeys()
         {
@@ -74,7 +43,7 @@ namespace BrandingTool
             isMANkeys.Checked = false;
             isMANkeys.Enabled = false;
             m_txtMANkeys = "";
-            h(m_txtMANkeys, m_id);
+            Changed(m_txtMANkeys, m_id);
         }
 
         private void btnloadfromFile_Click(object sender, EventArgs e)
@@ -163,7 +132,7 @@ namespace BrandingTool
                     isMANkeys.Checked = true;
                     isMANkeys.Enabled = true;
                     // Subscribers get the hex text and the id from the checkbox text.
-                    h(m_txtMANkeys, m_id);
+                    Changed(m_txtMANkeys, m_id);
                 }
             }
             catch
