@@ -166,7 +166,7 @@ namespace BrandingTool
             this.chkSignMSI.TabIndex = 0;
             this.chkSignMSI.Text = "Sign MSI";
             this.chkSignMSI.UseVisualStyleBackColor = true;
-            this.chkSignMSI.CheckStateChanged += new System.EventHandler(this.checkBox1_CheckStateChanged);
+            this.chkSignMSI.CheckStateChanged += new System.EventHandler(this.chkSignMSI_CheckStateChanged);
             // 
             // lblSignMethod
             // 

@@ -193,7 +193,7 @@ namespace BrandingTool
             }
         }
 
-        private void checkBox1_CheckStateChanged(object sender, EventArgs e)
+        private void chkSignMSI_CheckStateChanged(object sender, EventArgs e)
         {
 
             if (this.chkSignMSI.Checked)
